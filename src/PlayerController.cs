@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PlayerController : MonoBehaviour {
+	public RagdollHelper rHelper;
+	public Transform lastCheckPoint;
+}

@@ -1,0 +1,25 @@
+// Stand-in for the Heyzap ads SDK (not rebuilt): showing a fetched ad reports "show", then "hide".
+namespace Heyzap;
+
+public class HZAd<T> {
+	public delegate void AdDisplayListener(string adState, string adTag);
+
+	static AdDisplayListener listener;
+	static bool available;
+
+	public static void SetDisplayListener(AdDisplayListener l) => listener = l;
+	public static void Fetch() => available = true;
+	public static bool IsAvailable() => available;
+
+	public static void Show() {
+		if (!available) return;
+		available = false;
+		UnityEngine.Debug.Log(typeof(T).Name + " shown");
+		listener("show", "");
+		listener("hide", "");
+	}
+}
+
+public class HZInterstitialAd : HZAd<HZInterstitialAd> { }
+
+public class HZIncentivizedAd : HZAd<HZIncentivizedAd> { }
