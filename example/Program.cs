@@ -1,4 +1,4 @@
-// The Unity player's part: builds the scene, runs frames, sends physics messages.
+// Plays the Unity player's part.
 using UnityEngine;
 
 Scene s = new Scene(1);

@@ -34,8 +34,8 @@ public class GBNHZshowReward : MonoBehaviour
 		HZIncentivizedAd.AdDisplayListener listener = delegate(string adState, string adTag){
 
 			if(adState.Equals("show")){PauseOn();}
-			if(adState.Equals("hide")){PauseOff();
-
+			if(adState.Equals("hide")){PauseOff();}
+			if(adState.Equals("incentivized_result_complete")){
 				if(rewardType == 0)
 				{
 					FindObjectOfType<MenuController>().money += 100;

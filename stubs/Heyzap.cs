@@ -1,10 +1,10 @@
-// Stand-in for the Heyzap ads SDK (not rebuilt): showing a fetched ad reports "show", then "hide".
+// Stand-in for the Heyzap ads SDK (not rebuilt).
 namespace Heyzap;
 
 public class HZAd<T> {
 	public delegate void AdDisplayListener(string adState, string adTag);
 
-	static AdDisplayListener listener;
+	public static AdDisplayListener listener;
 	static bool available;
 
 	public static void SetDisplayListener(AdDisplayListener l) => listener = l;
@@ -16,6 +16,7 @@ public class HZAd<T> {
 		available = false;
 		UnityEngine.Debug.Log(typeof(T).Name + " shown");
 		listener("show", "");
+		listener("incentivized_result_complete", "");
 		listener("hide", "");
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Flurry analytics wrapper (not rebuilt): events go to the log.
+// Stand-in for the Flurry analytics wrapper (not rebuilt).
 public class LANRIDORFlurry {
 	public static LANRIDORFlurry Instance = new();
 

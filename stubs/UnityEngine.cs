@@ -110,7 +110,6 @@ public static class Application {
 		Object.scene.RemoveAll(g => !g.keep);
 	}
 
-	// frames of 0.02 s
 	public static void Run(float seconds) {
 		for (int i = (int)MathF.Round(seconds * 50); i > 0; i--) {
 			Time.deltaTime = Time.unscaledDeltaTime * Time.timeScale;

@@ -1,3 +1,4 @@
+using Heyzap;
 using UnityEngine;
 using Xunit;
 
@@ -91,6 +92,7 @@ public class GameTests {
 		System.Console.SetOut(log);
 		s.button.OnClick();
 		Application.Run(2);
+		HZIncentivizedAd.listener("hide", "");
 		Assert.Equal((100, 100, false), (s.menu.money, PlayerPrefs.GetInt("money"), s.button.isLoading));
 		Assert.Contains("Reward Type 0", log.ToString());
 	}
