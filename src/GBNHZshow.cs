@@ -109,7 +109,7 @@ public class GBNHZshow : MonoBehaviour
 
 	public void ShowAdsWithDelay(float delay)
 	{
-		GameObject adsWith = Instantiate(adsWithDelay) as GameObject;
+		GameObject adsWith = Instantiate(adsWithDelay);
 		adsWith.GetComponent<AdsWithDelay>().delay = delay;
 	}
 	
